@@ -4,7 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
-var manager = new PollFish_Manager { surveyPanel = new GameObject(), openSurveyPanel_Btn = new Button(), closeSurveyPanel_Btn = new Button(), showSurvey_Btn = new Button() };
+var manager = new PollFish_Manager { surveyPanel = new GameObject(), openSurveyPanel_Btn = new Button(), closeSurveyPanel_Btn = new Button(), showSurvey_Btn = new Button(), apiKey = "example-key" };
 manager.surveyPanel.SetActive(false);
 manager.openSurveyPanel_Btn.gameObject.SetActive(false);
 var flags = BindingFlags.Instance | BindingFlags.NonPublic;

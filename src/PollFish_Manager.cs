@@ -12,6 +12,9 @@ public class PollFish_Manager : MonoBehaviour
     public Button closeSurveyPanel_Btn;
     public Button showSurvey_Btn;
 
+    [Header("Pollfish")]
+    public string apiKey;
+
 
     /// <summary>
     /// Static, so these flags are shared by every instance and outlive scene loads.
@@ -30,16 +33,20 @@ public class PollFish_Manager : MonoBehaviour
     }
     void Start()
     {
-
+        StartCoroutine(IsAvailableSurvey_CR());
     }
 
     private void OnEnable()
     {
-      
+        openSurveyPanel_Btn.onClick.AddListener(OpenSurveyPanel);
+        closeSurveyPanel_Btn.onClick.AddListener(CloseSurveyPanel);
+        showSurvey_Btn.onClick.AddListener(ShowSurvey);
     }
     private void OnDisable()
     {
-       
+        openSurveyPanel_Btn.onClick.RemoveListener(OpenSurveyPanel);
+        closeSurveyPanel_Btn.onClick.RemoveListener(CloseSurveyPanel);
+        showSurvey_Btn.onClick.RemoveListener(ShowSurvey);
     }
 
     /// <summary>
@@ -121,12 +128,12 @@ public class PollFish_Manager : MonoBehaviour
 
     public void InitSurvey()
     {
-        
+        Pollfish.PollfishInitFunction(0, 0, apiKey, true, true);
     }
 
     public void ShowSurvey()
     {
-   
+        Pollfish.ShowPollfish();
     }
 
     public void OpenSurveyPanel() 

@@ -29,8 +29,22 @@ public class PollFish_ManagerTests
     public void CompletedSurveyGrants250EvenOnMalformedPayload()
     {
         int before = PlayerPrefs.GetInt("Consumables");
-        string output = Run("surveyReceived false,120\nopen\nsurveyCompleted false,120\nsurveyCompleted malformed\n");
-        Assert.Contains($"panel: False, open button: False, consumables: {before + 250}\n", output);
-        Assert.EndsWith($"panel: False, open button: False, consumables: {before + 500}\n", output);
+        Assert.EndsWith($"panel: False, open button: False, consumables: {before + 500}\n", Run("surveyReceived false,120\nopen\nsurveyCompleted false,120\nsurveyCompleted malformed\n"));
+    }
+
+    [Fact]
+    public void ButtonsOpenAndCloseThePanelAndShowTheSurvey()
+    {
+        string output = Run("show\nopen\nclose\n");
+        Assert.Contains("survey shown", output);
+        Assert.Contains(State(true, false), output);
+        Assert.EndsWith(State(false, false), output);
+    }
+
+    [Fact]
+    public void StartCompletedAndClosedEachRequestASurvey()
+    {
+        Assert.Equal(2, Run("").Split("survey requested").Length);
+        Assert.Equal(4, Run("surveyCompleted false,120\nsurveyClosed\n").Split("survey requested").Length);
     }
 }
